@@ -1,0 +1,9 @@
+namespace jQueryDotNetLib.Extenders
+{
+    public enum Speeds
+    {
+        slow,
+        normal,
+        fast
+    }
+}
