@@ -29,6 +29,13 @@ namespace jQueryDotNetLib.Extenders
             set { _bindingEvents = value; }
         }
 
+        private string _constructorParameters = "";
+        public string ConstructorParameters
+        {
+            get { return _constructorParameters; }
+            set { _constructorParameters = value; }
+        }
+
         [Bindable(true)]
         [Category("Data")]
         [DefaultValue("")]
@@ -68,7 +75,7 @@ namespace jQueryDotNetLib.Extenders
             if (!DesignMode)
             {
                 writer.Write("<script type=\"text/javascript\">");
-                writer.Write("jQuery(document).ready(function($) { var ctl = jQuery(\"#" + jQueryDotNetLib.Controls.ScriptManager.FindControlRecursive(Page.Controls, Page.Master != null ? Page.Master.Controls : null, AssociatedControl).ClientID + "\"); ctl." + Interaction + "( {");
+                writer.Write("jQuery(document).ready(function($) { var ctl = jQuery(\"#" + jQueryDotNetLib.Controls.ScriptManager.FindControlRecursive(Page.Controls, Page.Master != null ? Page.Master.Controls : null, AssociatedControl).ClientID + "\"); ctl." + Interaction + "(" + (ConstructorParameters != "" ? ConstructorParameters + ", " : " ") + "{");
 
                 if (Parameters != null && Parameters.Count > 0)
                 {

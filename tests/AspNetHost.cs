@@ -1,0 +1,47 @@
+using System;
+using System.IO;
+using System.Web;
+using System.Web.Hosting;
+
+namespace jQueryDotNet.Tests
+{
+    /// <summary>
+    /// Serves a folder of pages with ASP.NET in-process: the folder is copied to a new
+    /// application root whose bin/ holds the built assemblies, and each request runs
+    /// through HttpRuntime in that application's domain.
+    /// </summary>
+    public class AspNetHost : MarshalByRefObject
+    {
+        static AspNetHost pages;
+
+        /// <summary>The host of the test pages under Pages/.</summary>
+        public static AspNetHost Pages
+        {
+            get { return pages ?? (pages = Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Pages"))); }
+        }
+
+        public static AspNetHost Start(string folder)
+        {
+            string root = Path.Combine(Path.GetTempPath(), "jQueryDotNet.Tests", Guid.NewGuid().ToString("N"));
+            string bin = Path.Combine(root, "bin");
+            Directory.CreateDirectory(bin);
+            foreach (string file in Directory.GetFiles(folder))
+                File.Copy(file, Path.Combine(root, Path.GetFileName(file)));
+            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll"))
+                File.Copy(file, Path.Combine(bin, Path.GetFileName(file)));
+            return (AspNetHost)ApplicationHost.CreateApplicationHost(typeof(AspNetHost), "/", root);
+        }
+
+        public string Get(string page, string query = "")
+        {
+            StringWriter writer = new StringWriter();
+            HttpRuntime.ProcessRequest(new SimpleWorkerRequest(page, query, writer));
+            return writer.ToString();
+        }
+
+        public override object InitializeLifetimeService()
+        {
+            return null;
+        }
+    }
+}
