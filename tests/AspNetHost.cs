@@ -12,12 +12,12 @@ namespace jQueryDotNet.Tests
     /// </summary>
     public class AspNetHost : MarshalByRefObject
     {
-        static AspNetHost pages;
+        static readonly Lazy<AspNetHost> pages = new Lazy<AspNetHost>(() => Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Pages")));
 
         /// <summary>The host of the test pages under Pages/.</summary>
         public static AspNetHost Pages
         {
-            get { return pages ?? (pages = Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Pages"))); }
+            get { return pages.Value; }
         }
 
         public static AspNetHost Start(string folder)
@@ -32,10 +32,12 @@ namespace jQueryDotNet.Tests
             return (AspNetHost)ApplicationHost.CreateApplicationHost(typeof(AspNetHost), "/", root);
         }
 
-        public string Get(string page, string query = "")
+        /// <summary>Answers a page or a URL as a page writes it (HTML-encoded, rooted).</summary>
+        public string Get(string url)
         {
+            string[] parts = HttpUtility.HtmlDecode(url).TrimStart('/').Split(new[] { '?' }, 2);
             StringWriter writer = new StringWriter();
-            HttpRuntime.ProcessRequest(new SimpleWorkerRequest(page, query, writer));
+            HttpRuntime.ProcessRequest(new SimpleWorkerRequest(parts[0], parts.Length > 1 ? parts[1] : "", writer));
             return writer.ToString();
         }
 

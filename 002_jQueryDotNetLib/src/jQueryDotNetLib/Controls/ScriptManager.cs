@@ -7,6 +7,9 @@ using System.Drawing.Design;
 using System.Web.UI.Design;
 using System.Configuration;
 
+[assembly: WebResource("jQueryDotNetLib.js.jquery-1.3.2.min.js", "text/javascript")]
+[assembly: WebResource("jQueryDotNetLib.js.jquery-ui-1.7.1.custom.min.js", "text/javascript")]
+
 namespace jQueryDotNetLib.Controls
 {
     public class ScriptManagerDesigner : System.Web.UI.Design.ControlDesigner

@@ -5,6 +5,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Web.UI.WebControls;
 
+[assembly: WebResource("jQueryDotNet.Extras.css.jqzoom.css", "text/css")]
+
 namespace jQueryDotNetLib.Extras.Extenders
 {
     public enum PositionOptions { left, right, top, bottom, notset };
