@@ -5,7 +5,7 @@
   <title>jQueryDotNet</title>
   <link rel="icon" href="data:," />
   <link type="text/css" href="js/jquery.qtip.css" rel="Stylesheet" />
-  <style type="text/css">.box { width: 100px; height: 60px; background: #f6a828; margin: 10px 0; } #list .ui-selected { background: #f39814; }</style>
+  <style type="text/css">.box { width: 100px; height: 60px; background: #f6a828; margin: 10px 0; } #list .ui-selected { background: #f39814; } .qtip { pointer-events: none; }</style>
 </head>
 <body>
 <form runat="server">
@@ -87,11 +87,12 @@
 <asp:Label ID="tipTwo" Text="Plugins.Extenders.QTip" runat="server" />
 <plugins:QTip AssociatedControl="tipTwo" Content="Tooltip of Plugins.Extenders.QTip" Position="top center" runat="server" />
 <asp:Label ID="tipThree" Text="Extras.Extenders.QTip" runat="server" />
-<extras:QTip AssociatedControl="tipThree" Content="Tooltip of Extras.Extenders.QTip" Position="top center" runat="server" />
+<extras:QTip AssociatedControl="tipThree" Content="Tooltip of Extras.Extenders.QTip" Position="top center" WrapperCSS=".qtip { font-size: 14px; }" runat="server" />
 
 <h3>MaskedInput</h3>
 <asp:TextBox ID="phone" runat="server" />
-<extras:MaskedInput AssociatedControl="phone" Mask="(999) 999-9999" runat="server" />
+<asp:TextBox ID="fax" runat="server" />
+<extras:MaskedInput Selector="#{phone}, #{fax}" Mask="(999) 999-9999" runat="server" />
 
 <h3>jQZoom</h3>
 <extras:jQZoom ID="zoom" ThumbImgSrc="images/small.png" FullImgSrc="images/large.png" Text="Rings" ZoomWidth="200" ZoomHeight="150" runat="server" />

@@ -1000,7 +1000,7 @@ namespace jQueryDotNetLib.Controls
             {
                 if (needSep)
                     sb.Append(",");
-                sb.Append("nextText: " + NextText);
+                sb.Append("nextText: '" + NextText + "'");
                 needSep = true;
             }
 

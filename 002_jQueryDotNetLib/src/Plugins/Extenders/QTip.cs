@@ -120,6 +120,7 @@ namespace jQueryDotNetLib.Plugins.Extenders
             else
             {
                 writer.Write(WrapperCSS);
+                writer.Write("</style>");
             }
 
             base.Render(writer);

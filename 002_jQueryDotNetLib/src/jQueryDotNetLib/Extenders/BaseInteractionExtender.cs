@@ -46,6 +46,16 @@ namespace jQueryDotNetLib.Extenders
             set { ViewState["AssociatedControl"] = value; }
         }
 
+        [Bindable(true)]
+        [Category("Data")]
+        [DefaultValue("")]
+        [Localizable(true)]
+        public string Selector
+        {
+            get { return (ViewState["Selector"] == null) ? "" : (String)ViewState["Selector"]; }
+            set { ViewState["Selector"] = value; }
+        }
+
         protected void AddParameter(string Key, string Parameter)
         {
             if (Parameters == null)
@@ -75,7 +85,8 @@ namespace jQueryDotNetLib.Extenders
             if (!DesignMode)
             {
                 writer.Write("<script type=\"text/javascript\">");
-                writer.Write("jQuery(document).ready(function($) { var ctl = jQuery(\"#" + jQueryDotNetLib.Controls.ScriptManager.FindControlRecursive(Page.Controls, Page.Master != null ? Page.Master.Controls : null, AssociatedControl).ClientID + "\"); ctl." + Interaction + "(" + (ConstructorParameters != "" ? ConstructorParameters + ", " : " ") + "{");
+                string target = Selector != "" ? Utility.ResolveSelectors(Selector, Page.Controls) : "#" + jQueryDotNetLib.Controls.ScriptManager.FindControlRecursive(Page.Controls, Page.Master != null ? Page.Master.Controls : null, AssociatedControl).ClientID;
+                writer.Write("jQuery(document).ready(function($) { var ctl = jQuery(\"" + target + "\"); ctl." + Interaction + "(" + (ConstructorParameters != "" ? ConstructorParameters + ", " : " ") + "{");
 
                 if (Parameters != null && Parameters.Count > 0)
                 {

@@ -109,6 +109,7 @@ namespace jQueryDotNetLib.Extras.Extenders
             else
             {
                 writer.Write(WrapperCSS);
+                writer.Write("</style>");
             }
 
             base.Render(writer);

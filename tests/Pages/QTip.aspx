@@ -1,0 +1,11 @@
+<%@ Page Language="C#" %>
+<html>
+<head runat="server"><title>QTip</title></head>
+<body>
+<form runat="server">
+<asp:Label ID="label" Text="Label" runat="server" />
+<plugins:QTip AssociatedControl="label" Content="Plugins" WrapperCSS="div.plugins { color: red; }" runat="server" />
+<extras:QTip AssociatedControl="label" Content="Extras" WrapperCSS="div.extras { color: red; }" runat="server" />
+</form>
+</body>
+</html>
