@@ -19,5 +19,21 @@ namespace jQueryDotNet.Tests
             string answer = example.Get("jQueryAjax.ashx?type=" + HttpUtility.UrlEncode(call.Groups[1].Value) + "&method=" + call.Groups[2].Value);
             Assert.Matches("^Server time: \\d", answer);
         }
+
+        [Fact]
+        public void AjaxExtenderCallsThePagesTypeUnlessAnotherIsSet()
+        {
+            string html = AspNetHost.Pages.Get("Ajax.aspx");
+
+            Assert.Matches("jQuery\\(\"#ask\"\\).bind\\('click',function\\(\\) {jQuery.get\\('jQueryAjax.ashx', {rnd:Math.random, type:'ASP.ajax_aspx; App_Web_\\w+, Version=0.0.0.0, Culture=neutral, PublicKeyToken=null', method:'Answer'}, show, ''\\);}\\);", html);
+            Assert.Contains("jQuery(\"#ask\").bind('dblclick',function() {jQuery.post('jQueryAjax.ashx', {rnd:Math.random, type:'Other.Type; Other', method:'Answer'}, show, 'json');});", html);
+        }
+
+        [Fact]
+        public void HandlerTellsAnUnknownTypeFromAnUnknownMethod()
+        {
+            Assert.Contains("Could not load type:nosuch", AspNetHost.Pages.Get("jQueryAjax.ashx?type=ASP.nosuch_aspx;jQueryDotNetLib&method=Answer"));
+            Assert.Contains("Could not load method:Answer", AspNetHost.Pages.Get("jQueryAjax.ashx?type=jQueryDotNetLib.Utility;jQueryDotNetLib&method=Answer"));
+        }
     }
 }

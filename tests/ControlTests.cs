@@ -4,12 +4,48 @@ namespace jQueryDotNet.Tests
 {
     public class ControlTests
     {
-        [Fact]
-        public void DatePickerQuotesItsTexts()
-        {
-            string html = AspNetHost.Pages.Get("DatePicker.aspx");
+        static readonly string html = AspNetHost.Pages.Get("Controls.aspx");
 
-            Assert.Contains("ctl.datepicker( { nextText: 'Later'} );", html);
+        [Fact]
+        public void DatePickerWritesOnlyTheOptionsThatDifferFromTheirDefaults()
+        {
+            Assert.Contains("<input type=\"text\" name=\"date\" id=\"date\" /><script type=\"text/javascript\">jQuery(document).ready(function($) { var ctl = $(\"#date\"); ctl.datepicker( { nextText: 'Later',minDate: '01/31/24'} ); });</script>", html);
+            Assert.Contains("var ctl = $(\"#plainDate\"); ctl.datepicker( { } );", html);
+        }
+
+        [Fact]
+        public void DatePickerDateFormatSetsTheFormatOfItsDates()
+        {
+            Assert.Contains("ctl.datepicker( { changeMonth: true,dateFormat: 'dd/mm/yy',minDate: '31/01/24',maxDate: '25/12/24',defaultDate: '15/06/24'} );", html);
+        }
+
+        [Fact]
+        public void SliderJoinsItsEventsAndValuesAndLeavesOutDefaults()
+        {
+            Assert.Contains("<div id=slider></div><script type=\"text/javascript\">jQuery(document).ready(function($) { var ctl = $(\"#slider\"); ctl.slider( { slide: function(event, ui) {slid();},stop: function(event, ui) {stopped();},value: 5,max: 10,orientation: 'vertical'} ); });</script>", html);
+            Assert.Contains("var ctl = $(\"#plainSlider\"); ctl.slider( { } );", html);
+        }
+
+        [Fact]
+        public void ProgressBarJoinsItsOptionsEventAndValue()
+        {
+            Assert.Contains("<div id=progress></div><script type=\"text/javascript\">jQuery(document).ready(function($) { var ctl = $(\"#progress\"); ctl.progressbar( { max: 200,value: 40} ); });</script>", html);
+            Assert.Contains("ctl.progressbar( { change: function(event, ui) {changed();},value: 40} );", html);
+        }
+
+        [Fact]
+        public void TabControlPutsItsTabsInTheStripAndThePagesAfterIt()
+        {
+            Assert.Matches("<div id=tabs><ul><li><a href='#one'>One</a></li><li><a href='#two'>Two</a></li></ul>\\s*<div id=one><div>\\s*Page one\\s*</div></div>\\s*<div id=two>", html);
+            Assert.Contains("var ctl=$(\"#tabs\"); ctl.tabs({collapsible: true,event: 'mouseover'});", html);
+        }
+
+        [Fact]
+        public void jQueryPanelRendersTabsOrAnAccordionOfSections()
+        {
+            Assert.Contains("<div id=panelTabs><ul><li><a href='#first'>First</a></li></ul><div id=first>", html);
+            Assert.Contains("$(\"#panelTabs\").tabs();", html);
+            Assert.Matches("<div id=\"panelAccordion\">\\s*<h3><a href=\"#\">A</a></h3><div><div>\\s*Section A\\s*</div></div><h3><a href=\"#\">B</a></h3><div><div>\\s*Section B\\s*</div></div>\\s*</div><script type=\"text/javascript\">jQuery\\(document\\).ready\\(function\\(\\$\\) {  \\$\\(\"#panelAccordion\"\\).accordion\\(\\);}\\);</script>", html);
         }
     }
 }

@@ -15,9 +15,13 @@ namespace jQueryDotNet.Tests
         }
 
         [Fact]
-        public void jQZoomLinksItsEmbeddedStylesheetInTheHead()
+        public void jQZoomLinksTheFullImageAndWritesOnlyTheOptionsSet()
         {
             string html = AspNetHost.Pages.Get("jQZoom.aspx");
+
+            Assert.Contains("<a id=\"zoom\" Class=\"zoom\"  href=\"large.png?a=1&amp;b=2\"><img  Width=\"80px\" Title=\"Say &quot;hi&quot;\" Alt=\"a&lt;b\" src=\"small.png\"></a>"
+                + "<script type=\"text/javascript\">var ctl = jQuery(\"#zoom\"); ctl.jqzoom({zoomWidth: 300,position: 'left',lens: false,preloadText: 'It\\u0027s loading'} );</script>", html);
+            Assert.Contains("var ctl = jQuery(\"#plainZoom\"); ctl.jqzoom({} );", html);
 
             Match link = Regex.Match(html, "<head>.*<link type=\"text/css\" href=\"([^\"]+)\" rel=\"Stylesheet\" />.*</head>", RegexOptions.Singleline);
             Assert.True(link.Success);
