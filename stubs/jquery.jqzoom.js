@@ -32,7 +32,7 @@
                 lens = null;
             }).mousemove(function (e) {
                 var rx = full[0].width / thumb.width(), ry = full[0].height / thumb.height();
-                var x = e.pageX - link.offset().left, y = e.pageY - link.offset().top;
+                var offset = link.offset(), x = e.pageX - offset.left, y = e.pageY - offset.top;
                 if (!rx || !ry) return;
                 full.css({ left: settings.zoomWidth / 2 - x * rx, top: settings.zoomHeight / 2 - y * ry });
                 if (lens) lens.css({ width: settings.zoomWidth / rx, height: settings.zoomHeight / ry, left: x - settings.zoomWidth / rx / 2, top: y - settings.zoomHeight / ry / 2 });
