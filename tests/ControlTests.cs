@@ -9,14 +9,14 @@ namespace jQueryDotNet.Tests
         [Fact]
         public void DatePickerWritesOnlyTheOptionsThatDifferFromTheirDefaults()
         {
-            Assert.Contains("<input type=\"text\" name=\"date\" id=\"date\" /><script type=\"text/javascript\">jQuery(document).ready(function($) { var ctl = $(\"#date\"); ctl.datepicker( { nextText: 'Later',minDate: '01/31/24'} ); });</script>", html);
+            Assert.Contains("<input type=\"text\" name=\"date\" id=\"date\" /><script type=\"text/javascript\">jQuery(document).ready(function($) { var ctl = $(\"#date\"); ctl.datepicker( { nextText: 'Later',minDate: '01/31/2024'} ); });</script>", html);
             Assert.Contains("var ctl = $(\"#plainDate\"); ctl.datepicker( { } );", html);
         }
 
         [Fact]
         public void DatePickerDateFormatSetsTheFormatOfItsDates()
         {
-            Assert.Contains("ctl.datepicker( { changeMonth: true,dateFormat: 'dd/mm/yy',minDate: '31/01/24',maxDate: '25/12/24',defaultDate: '15/06/24'} );", html);
+            Assert.Contains("ctl.datepicker( { changeMonth: true,dateFormat: 'dd/mm/yy',minDate: '31/01/2024',maxDate: '25/12/2024',defaultDate: '15/06/2024'} );", html);
         }
 
         [Fact]

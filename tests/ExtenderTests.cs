@@ -28,9 +28,9 @@ namespace jQueryDotNet.Tests
         {
             Assert.Contains("<STYLE type=text/css>#list .ui-selecting {color: red; }#list .ui-selected { color: blue; }#list { list-style-type: none }#list li { float: left; }</STYLE>", html);
             Assert.Contains("var ctl = jQuery(\"#list\"); ctl.selectable( {autoRefresh: false,tolerance: 'fit'} );"
-                + "ctl.bind('selected', function(event, ui) {a();});ctl.bind('selecting', function(event, ui) {b();});"
-                + "ctl.bind('start', function(event, ui) {c();});ctl.bind('stop', function(event, ui) {d();});"
-                + "ctl.bind('unselected', function(event, ui) {e();});ctl.bind('unselecting', function(event, ui) {f();});", html);
+                + "ctl.bind('selectableselected', function(event, ui) {a();});ctl.bind('selectableselecting', function(event, ui) {b();});"
+                + "ctl.bind('selectablestart', function(event, ui) {c();});ctl.bind('selectablestop', function(event, ui) {d();});"
+                + "ctl.bind('selectableunselected', function(event, ui) {e();});ctl.bind('selectableunselecting', function(event, ui) {f();});", html);
         }
 
         [Fact]
@@ -40,6 +40,7 @@ namespace jQueryDotNet.Tests
             Assert.Contains("jQuery('#open').bind('click',function(){jQuery('#dialog').dialog('open')});"
                 + "jQuery('#close').bind('click',function(){jQuery('#dialog').dialog('close')});"
                 + "jQuery('#save').bind('click', function(){__doPostBack('save','')} );", html);
+            Assert.Contains("ctl.bind('dialogresizestop', function(event, ui) {h();});ctl.bind('dialogdragstop', function(event, ui) {g();});", html);
             Assert.Contains("window.__doPostBack = function", html);
             Assert.DoesNotContain("jQuery('#send')", html);
         }

@@ -10,8 +10,7 @@ namespace jQueryDotNet.Tests
         {
             string html = AspNetHost.Pages.Get("MaskedInput.aspx");
 
-            Assert.Contains("var ctl = jQuery(\"#txtDate\"); ctl.mask(\"99/99/9999\", {placeholder: \"_\"} );", html);
-            Assert.Contains("ctl.bind('completed', function(event, ui) {alert('done');});", html);
+            Assert.Contains("var ctl = jQuery(\"#txtDate\"); ctl.mask(\"99/99/9999\", {placeholder: \"_\",completed: function() {alert('done');}} );", html);
         }
 
         [Fact]

@@ -14,7 +14,7 @@
 
 <input type="button" id="open" runat="server" /><input type="button" id="close" runat="server" />
 <asp:Panel ID="dialog" runat="server"><asp:Panel ID="inner" runat="server"><asp:Button ID="save" runat="server" /></asp:Panel></asp:Panel>
-<ext:Dialog AssociatedControl="dialog" OpenTriggerControl="open" CloseTriggerControl="close" Height="200" Position="center" MinWidth="150" MaxWidth="50%" runat="server" />
+<ext:Dialog AssociatedControl="dialog" OpenTriggerControl="open" CloseTriggerControl="close" Height="200" Position="center" OnClientResizeStop="h();" OnClientDragStop="g();" MinWidth="150" MaxWidth="50%" runat="server" />
 <asp:Panel ID="ajaxDialog" runat="server"><asp:Button ID="send" runat="server" /></asp:Panel>
 <ext:Dialog AssociatedControl="ajaxDialog" AjaxOnly="true" runat="server" />
 

@@ -1185,7 +1185,7 @@ namespace jQueryDotNetLib.Controls
             if (Page.Request.UserLanguages != null && Page.Request.UserLanguages.Length > 0)
                 ci = CultureInfo.GetCultureInfo(Page.Request.UserLanguages[0]);
 
-            string format = "MM/dd/yy";
+            string format = "MM/dd/yyyy";
 
             if (DateFormat != "")
             {
@@ -1193,7 +1193,7 @@ namespace jQueryDotNetLib.Controls
                     sb.Append(",");
                 sb.Append("dateFormat: '" + DateFormat + "'");
                 needSep = true;
-                format = DateFormat.Replace("m", "M"); //always use datepicker format;
+                format = DateFormat.Replace("m", "M").Replace("yy", "yyyy"); //always use datepicker format;
             }
 
             if (MinDate != DateTime.MinValue)

@@ -339,12 +339,12 @@ namespace jQueryDotNetLib.Extenders
 
         protected override void Render(HtmlTextWriter writer)
         {
-            AddBinding("selected", OnClientSelected);
-            AddBinding("selecting", OnClientSelecting);
-            AddBinding("start", OnClientSelectStart);
-            AddBinding("stop", OnClientSelectStop);
-            AddBinding("unselected", OnClientUnselected);
-            AddBinding("unselecting", OnClientUnselecting);
+            AddBinding("selectableselected", OnClientSelected);
+            AddBinding("selectableselecting", OnClientSelecting);
+            AddBinding("selectablestart", OnClientSelectStart);
+            AddBinding("selectablestop", OnClientSelectStop);
+            AddBinding("selectableunselected", OnClientUnselected);
+            AddBinding("selectableunselecting", OnClientUnselecting);
 
             if (!AutoRefresh)
                 AddParameter("autoRefresh", "false");

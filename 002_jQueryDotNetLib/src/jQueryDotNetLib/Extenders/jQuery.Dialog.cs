@@ -422,12 +422,12 @@ namespace jQueryDotNetLib.Extenders
             #region bindings
 
             if (OnClientClose != "") AddBinding("dialogclose", OnClientClose);
-            if (OnClientResizeStop != "") AddBinding("resizeStop", OnClientResizeStop);
-            if (OnClientResize != "") AddBinding("resize", OnClientResize);
-            if (OnClientResizeStart != "") AddBinding("resizeStart", OnClientResizeStart);
-            if (OnClientDragStop != "") AddBinding("dragStop", OnClientDragStop);
-            if (OnClientDrag != "") AddBinding("drag", OnClientDrag);
-            if (OnClientDragStart != "") AddBinding("dragStart", OnClientDragStart);
+            if (OnClientResizeStop != "") AddBinding("dialogresizestop", OnClientResizeStop);
+            if (OnClientResize != "") AddBinding("dialogresize", OnClientResize);
+            if (OnClientResizeStart != "") AddBinding("dialogresizestart", OnClientResizeStart);
+            if (OnClientDragStop != "") AddBinding("dialogdragstop", OnClientDragStop);
+            if (OnClientDrag != "") AddBinding("dialogdrag", OnClientDrag);
+            if (OnClientDragStart != "") AddBinding("dialogdragstart", OnClientDragStart);
             if (OnClientFocus != "") AddBinding("dialogfocus", OnClientFocus);
             if (OnClientOpen != "") AddBinding("dialogopen", OnClientOpen);
             if (OnClientBeforeClose != "") AddBinding("dialogbeforeclose", OnClientBeforeClose);

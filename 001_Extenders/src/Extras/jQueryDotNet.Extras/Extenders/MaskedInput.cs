@@ -67,7 +67,7 @@ namespace jQueryDotNetLib.Extras.Extenders
                 AddParameter("placeholder", "\"" + HttpUtility.JavaScriptStringEncode(Placeholder) + "\"");
 
             if (OnClientCompleted != "")
-                AddBinding("completed", OnClientCompleted);
+                AddParameter("completed", "function() {" + OnClientCompleted + "}");
 
             base.Render(writer);
         }
