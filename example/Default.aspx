@@ -72,8 +72,8 @@
 <ext:Effect TriggerControl="shake" AssociatedControl="effectBox" EffectType="shake" Speed="500" runat="server" />
 
 <h3>Animate</h3>
-<input type="button" id="animate" value="Animate the box on its clicks" runat="server" />
-<asp:Panel ID="animateBox" CssClass="box" runat="server">Click me</asp:Panel>
+<input type="button" id="animate" value="Animate the box" runat="server" />
+<asp:Panel ID="animateBox" CssClass="box" runat="server" />
 <ext:Animate TriggerControl="animate" AssociatedControl="animateBox" From="width: '300px'" To="width: '100px'" runat="server" />
 
 <h3>AjaxExtender</h3>

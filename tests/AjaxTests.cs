@@ -27,6 +27,7 @@ namespace jQueryDotNet.Tests
 
             Assert.Matches("jQuery\\(\"#ask\"\\).bind\\('click',function\\(\\) {jQuery.get\\('jQueryAjax.ashx', {rnd:Math.random, type:'ASP.ajax_aspx; App_Web_\\w+, Version=0.0.0.0, Culture=neutral, PublicKeyToken=null', method:'Answer'}, show, ''\\);}\\);", html);
             Assert.Contains("jQuery(\"#ask\").bind('dblclick',function() {jQuery.post('jQueryAjax.ashx', {rnd:Math.random, type:'Other.Type; Other', method:'Answer'}, show, 'json');});", html);
+            Assert.Matches("jQuery\\(\"#ask\"\\).bind\\('focus',function\\(\\) {jQuery.get\\('jQueryAjax.ashx', {[^}]+}, null, ''\\);}\\);", html);
         }
 
         [Fact]
@@ -34,6 +35,12 @@ namespace jQueryDotNet.Tests
         {
             Assert.Contains("Could not load type:nosuch", AspNetHost.Pages.Get("jQueryAjax.ashx?type=ASP.nosuch_aspx;jQueryDotNetLib&method=Answer"));
             Assert.Contains("Could not load method:Answer", AspNetHost.Pages.Get("jQueryAjax.ashx?type=jQueryDotNetLib.Utility;jQueryDotNetLib&method=Answer"));
+        }
+
+        [Fact]
+        public void HandlerCallsOnlyAWebMethod()
+        {
+            Assert.Contains("Could not load method:ResolveSelectors", AspNetHost.Pages.Get("jQueryAjax.ashx?type=jQueryDotNetLib.Utility;jQueryDotNetLib&method=ResolveSelectors"));
         }
     }
 }

@@ -32,18 +32,33 @@ namespace jQueryDotNet.Tests
             return (AspNetHost)ApplicationHost.CreateApplicationHost(typeof(AspNetHost), "/", root);
         }
 
-        /// <summary>Answers a page or a URL as a page writes it (HTML-encoded, rooted).</summary>
-        public string Get(string url)
+        /// <summary>Answers a page or a URL as a page writes it (HTML-encoded, rooted), asked in the given Accept-Language.</summary>
+        public string Get(string url, string language = null)
         {
             string[] parts = HttpUtility.HtmlDecode(url).TrimStart('/').Split(new[] { '?' }, 2);
             StringWriter writer = new StringWriter();
-            HttpRuntime.ProcessRequest(new SimpleWorkerRequest(parts[0], parts.Length > 1 ? parts[1] : "", writer));
+            HttpRuntime.ProcessRequest(new Request(parts[0], parts.Length > 1 ? parts[1] : "", writer, language));
             return writer.ToString();
         }
 
         public override object InitializeLifetimeService()
         {
             return null;
+        }
+
+        class Request : SimpleWorkerRequest
+        {
+            readonly string language;
+
+            public Request(string page, string query, TextWriter output, string language) : base(page, query, output)
+            {
+                this.language = language;
+            }
+
+            public override string GetKnownRequestHeader(int index)
+            {
+                return index == HeaderAcceptLanguage ? language : base.GetKnownRequestHeader(index);
+            }
         }
     }
 }

@@ -9,7 +9,7 @@ namespace jQueryDotNet.Tests
         [Fact]
         public void DatePickerWritesOnlyTheOptionsThatDifferFromTheirDefaults()
         {
-            Assert.Contains("<input type=\"text\" name=\"date\" id=\"date\" /><script type=\"text/javascript\">jQuery(document).ready(function($) { var ctl = $(\"#date\"); ctl.datepicker( { nextText: 'Later',minDate: '01/31/2024'} ); });</script>", html);
+            Assert.Contains("<input type=\"text\" name=\"date\" id=\"date\" /><script type=\"text/javascript\">jQuery(document).ready(function($) { var ctl = $(\"#date\"); ctl.datepicker( { nextText: 'Later',currentText: 'It\\u0027s now',minDate: '01/31/2024'} ); });</script>", html);
             Assert.Contains("var ctl = $(\"#plainDate\"); ctl.datepicker( { } );", html);
         }
 
@@ -17,6 +17,24 @@ namespace jQueryDotNet.Tests
         public void DatePickerDateFormatSetsTheFormatOfItsDates()
         {
             Assert.Contains("ctl.datepicker( { changeMonth: true,dateFormat: 'dd/mm/yy',minDate: '31/01/2024',maxDate: '25/12/2024',defaultDate: '15/06/2024'} );", html);
+        }
+
+        [Fact]
+        public void DatePickerDatesKeepTheirFormatWhateverTheCultureOrTheBrowsersLanguage()
+        {
+            string culture = AspNetHost.Pages.Get("Culture.aspx");
+            Assert.Contains("var ctl = $(\"#date\"); ctl.datepicker( { minDate: '01/31/2024'} );", culture);
+            Assert.Contains("ctl.datepicker( { dateFormat: 'dd/mm/yy',minDate: '31/01/2024'} );", culture);
+
+            Assert.Contains("ctl.datepicker( { nextText: 'Later',", AspNetHost.Pages.Get("Controls.aspx", "*"));
+        }
+
+        [Fact]
+        public void SliderAndProgressBarWriteFractionsWithAPointWhateverTheCulture()
+        {
+            string culture = AspNetHost.Pages.Get("Culture.aspx");
+            Assert.Contains("ctl.slider( { value: 2.5,max: 10.5,min: 0.5} );", culture);
+            Assert.Contains("ctl.progressbar( { value: 40.5} );", culture);
         }
 
         [Fact]
@@ -45,7 +63,7 @@ namespace jQueryDotNet.Tests
         {
             Assert.Contains("<div id=panelTabs><ul><li><a href='#first'>First</a></li></ul><div id=first>", html);
             Assert.Contains("$(\"#panelTabs\").tabs();", html);
-            Assert.Matches("<div id=\"panelAccordion\">\\s*<h3><a href=\"#\">A</a></h3><div><div>\\s*Section A\\s*</div></div><h3><a href=\"#\">B</a></h3><div><div>\\s*Section B\\s*</div></div>\\s*</div><script type=\"text/javascript\">jQuery\\(document\\).ready\\(function\\(\\$\\) {  \\$\\(\"#panelAccordion\"\\).accordion\\(\\);}\\);</script>", html);
+            Assert.Matches("<div id=\"panelAccordion\">\\s*<h3><a href=\"#\">&lt;A&gt;</a></h3><div><div>\\s*Section A\\s*</div></div><h3><a href=\"#\">B &amp; C</a></h3><div><div>\\s*Section B\\s*</div></div>\\s*</div><script type=\"text/javascript\">jQuery\\(document\\).ready\\(function\\(\\$\\) {  \\$\\(\"#panelAccordion\"\\).accordion\\(\\);}\\);</script>", html);
         }
     }
 }

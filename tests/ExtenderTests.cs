@@ -19,7 +19,7 @@ namespace jQueryDotNet.Tests
         public void DraggableWritesEnumsBooleansAndSelectors()
         {
             Assert.Contains("<script type=\"text/javascript\">jQuery(document).ready(function($) { var ctl = jQuery(\"#box\"); ctl.draggable( {} );});</script>", html);
-            Assert.Contains("ctl.draggable( {axis: 'x',iframeFix: true,revert: true,snap: true,snapMode: 'inner'} );", html);
+            Assert.Contains("ctl.draggable( {axis: 'x',iframeFix: true,revert: true,scrollSpeed: 40,snap: true,snapMode: 'inner'} );", html);
             Assert.Contains("ctl.draggable( {iframeFix: 'iframe',revert: 'invalid',snap: '.grid'} );", html);
         }
 
@@ -36,7 +36,7 @@ namespace jQueryDotNet.Tests
         [Fact]
         public void DialogOpensAndClosesOnItsTriggersAndKeepsPostBacksInside()
         {
-            Assert.Contains("var ctl = jQuery(\"#dialog\"); ctl.dialog( {position: 'center',minWidth: 150,maxWidth: '50%',height: 200,autoOpen: false} );", html);
+            Assert.Contains("var ctl = jQuery(\"#dialog\"); ctl.dialog( {title: 'It\\u0027s',position: 'center',minWidth: 150,maxWidth: '50%',height: 200,buttons: {Ok: function() {done();}},autoOpen: false} );", html);
             Assert.Contains("jQuery('#open').bind('click',function(){jQuery('#dialog').dialog('open')});"
                 + "jQuery('#close').bind('click',function(){jQuery('#dialog').dialog('close')});"
                 + "jQuery('#save').bind('click', function(){__doPostBack('save','')} );", html);
@@ -48,7 +48,7 @@ namespace jQueryDotNet.Tests
         [Fact]
         public void EffectDefaultsTheTriggerAndTheTargetToEachOther()
         {
-            Assert.Contains("jQuery(\"#shake\").bind('click', function(e) {jQuery(\"#shake\").effect('shake', {}, 500, )});", html);
+            Assert.Contains("jQuery(\"#shake\").bind('click', function(e) {jQuery(\"#shake\").effect('shake', {}, 500)});", html);
             Assert.Contains("jQuery(\"#shake\").bind('click', function(e) {jQuery(\"#shake\").toggle('blind', {direction: 'up'}, 'slow', done)});", html);
             Assert.Contains("<i>a</i><i>b</i>", html);
         }
@@ -56,8 +56,9 @@ namespace jQueryDotNet.Tests
         [Fact]
         public void AnimateTogglesItsTargetBetweenTwoSetsOfValues()
         {
-            Assert.Contains("jQuery(\"#shake\").bind('click', function(e) {jQuery(\"#box\").toggle(function(){jQuery(this).animate({width: '300px'}, 500);},function(){jQuery(this).animate({width: '100px'}, 200);})});", html);
-            Assert.Contains("jQuery(\"#box\").bind('click', function(e) {jQuery(\"#box\").toggle(function(){jQuery(this).animate({left: 0}, 500);},", html);
+            Assert.Matches("jQuery\\(\"#shake\"\\).bind\\('click', function\\(e\\) {var to = jQuery\\(this\\).data\\('(\\w+)'\\); jQuery\\(this\\).data\\('\\1', !to\\);"
+                + "if \\(!to\\) jQuery\\(\"#box\"\\).animate\\({width: '300px'}, 500\\);else jQuery\\(\"#box\"\\).animate\\({width: '100px'}, 200\\);}\\);", html);
+            Assert.Matches("jQuery\\(\"#box\"\\).bind\\('click', function\\(e\\) {var to = jQuery\\(this\\).data\\('\\w+'\\); .*if \\(!to\\) jQuery\\(\"#box\"\\).animate\\({left: 0}, 500\\);", html);
             Assert.Contains("<i>b</i><i>c</i>", html);
         }
     }

@@ -12,7 +12,7 @@ namespace jQueryDotNet.Tests
             Assert.Contains("width: 250px;", html);
             Assert.Contains("}</style><script type=\"text/javascript\">jQuery(document).ready(function($) { var ctl = jQuery(\"#label\"); ctl.qtip( {content: 'It\\u0027s \\\"one\\\"',position: 'center'} );});</script>", html);
             Assert.Contains("width: 300px;", html);
-            Assert.Contains("}</style><script type=\"text/javascript\">jQuery(document).ready(function($) { var ctl = jQuery(\"#label\"); ctl.qtip( {content: \"two\",position: \"bottom\"} );});</script>", html);
+            Assert.Contains("}</style><script type=\"text/javascript\">jQuery(document).ready(function($) { var ctl = jQuery(\"#label\"); ctl.qtip( {content: \"Say \\\"two\\\"\",position: \"bottom\"} );});</script>", html);
             Assert.Contains("width: 400px;", html);
             Assert.Contains("}</style><script type=\"text/javascript\">jQuery(document).ready(function($) { var ctl = jQuery(\"#label\"); ctl.qtip( {content: \"It\\u0027s \\\"three\\\"\",position: \"center\"} );});</script>", html);
         }

@@ -11,7 +11,7 @@
 <head runat="server"><title>Controls</title></head>
 <body>
 <form runat="server">
-<jq:DatePicker ID="date" NextText="Later" runat="server" />
+<jq:DatePicker ID="date" NextText="Later" CurrentText="It's now" runat="server" />
 <jq:DatePicker ID="plainDate" runat="server" />
 <jq:DatePicker ID="formattedDate" ChangeMonth="true" DateFormat="dd/mm/yy" runat="server" />
 
@@ -27,7 +27,7 @@
   <jq:TabPage TabName="two" runat="server">Page two</jq:TabPage>
 </jq:TabControl>
 <jq:jQueryPanel ID="panelTabs" Tabs="true" runat="server"><jq:TabPage TabName="first" runat="server">First</jq:TabPage><jq:Tab TabName="first" Text="First" runat="server" /></jq:jQueryPanel>
-<jq:jQueryPanel ID="panelAccordion" Accordian="true" runat="server"><jq:AccordianPanel Text="A" runat="server">Section A</jq:AccordianPanel><jq:AccordionPanel Text="B" runat="server">Section B</jq:AccordionPanel></jq:jQueryPanel>
+<jq:jQueryPanel ID="panelAccordion" Accordian="true" runat="server"><jq:AccordianPanel Text="&lt;A&gt;" runat="server">Section A</jq:AccordianPanel><jq:AccordionPanel Text="B &amp; C" runat="server">Section B</jq:AccordionPanel></jq:jQueryPanel>
 </form>
 </body>
 </html>

@@ -5,7 +5,7 @@
 <form runat="server">
 <asp:Panel ID="box" runat="server" />
 <ext:Draggable AssociatedControl="box" runat="server" />
-<ext:Draggable AssociatedControl="box" Axis="x" SnapMode="inner" Revert="yes" IFrameFix="True" Snap="True" runat="server" />
+<ext:Draggable AssociatedControl="box" Axis="x" SnapMode="inner" Revert="yes" IFrameFix="True" Snap="True" ScrollSpeed="40" runat="server" />
 <ext:Draggable AssociatedControl="box" Revert="invalid" IFrameFix="iframe" Snap=".grid" runat="server" />
 
 <asp:BulletedList ID="list" runat="server"><asp:ListItem>One</asp:ListItem></asp:BulletedList>
@@ -14,7 +14,7 @@
 
 <input type="button" id="open" runat="server" /><input type="button" id="close" runat="server" />
 <asp:Panel ID="dialog" runat="server"><asp:Panel ID="inner" runat="server"><asp:Button ID="save" runat="server" /></asp:Panel></asp:Panel>
-<ext:Dialog AssociatedControl="dialog" OpenTriggerControl="open" CloseTriggerControl="close" Height="200" Position="center" OnClientResizeStop="h();" OnClientDragStop="g();" MinWidth="150" MaxWidth="50%" runat="server" />
+<ext:Dialog AssociatedControl="dialog" OpenTriggerControl="open" CloseTriggerControl="close" Height="200" Position="center" Title="It's" Buttons="Ok: function() {done();}" OnClientResizeStop="h();" OnClientDragStop="g();" MinWidth="150" MaxWidth="50%" runat="server" />
 <asp:Panel ID="ajaxDialog" runat="server"><asp:Button ID="send" runat="server" /></asp:Panel>
 <ext:Dialog AssociatedControl="ajaxDialog" AjaxOnly="true" runat="server" />
 

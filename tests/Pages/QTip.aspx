@@ -7,7 +7,7 @@
 <plugins:QTip AssociatedControl="label" Content="Plugins" WrapperCSS="div.plugins { color: red; }" runat="server" />
 <extras:QTip AssociatedControl="label" Content="Extras" WrapperCSS="div.extras { color: red; }" runat="server" />
 <ext:QTip AssociatedControl="label" Content="It's &quot;one&quot;" runat="server" />
-<plugins:QTip AssociatedControl="label" Content="two" Position="bottom" Width="300" runat="server" />
+<plugins:QTip AssociatedControl="label" Content='Say "two"' Position="bottom" Width="300" runat="server" />
 <extras:QTip AssociatedControl="label" Content="It's &quot;three&quot;" Width="400" runat="server" />
 </form>
 </body>

@@ -984,7 +984,7 @@ namespace jQueryDotNetLib.Controls
             {
                 if (needSep)
                     sb.Append(",");
-                sb.Append("prevText: '" + PrevText + "'");
+                sb.Append("prevText: '" + HttpUtility.JavaScriptStringEncode(PrevText) + "'");
                 needSep = true;
             }
 
@@ -1000,7 +1000,7 @@ namespace jQueryDotNetLib.Controls
             {
                 if (needSep)
                     sb.Append(",");
-                sb.Append("nextText: '" + NextText + "'");
+                sb.Append("nextText: '" + HttpUtility.JavaScriptStringEncode(NextText) + "'");
                 needSep = true;
             }
 
@@ -1056,7 +1056,7 @@ namespace jQueryDotNetLib.Controls
             {
                 if (needSep)
                     sb.Append(",");
-                sb.Append("currentText: '" + CurrentText + "'");
+                sb.Append("currentText: '" + HttpUtility.JavaScriptStringEncode(CurrentText) + "'");
                 needSep = true;
             }
 
@@ -1072,7 +1072,7 @@ namespace jQueryDotNetLib.Controls
             {
                 if (needSep)
                     sb.Append(",");
-                sb.Append("closeText: '" + CloseText + "'");
+                sb.Append("closeText: '" + HttpUtility.JavaScriptStringEncode(CloseText) + "'");
                 needSep = true;
             }
 
@@ -1096,7 +1096,7 @@ namespace jQueryDotNetLib.Controls
             {
                 if (needSep)
                     sb.Append(",");
-                sb.Append("buttonText: '" + ButtonText + "'");
+                sb.Append("buttonText: '" + HttpUtility.JavaScriptStringEncode(ButtonText) + "'");
                 needSep = true;
             }
 
@@ -1120,7 +1120,7 @@ namespace jQueryDotNetLib.Controls
             {
                 if (needSep)
                     sb.Append(",");
-                sb.Append("appendText: '" + AppendText + "'");
+                sb.Append("appendText: '" + HttpUtility.JavaScriptStringEncode(AppendText) + "'");
                 needSep = true;
             }
 
@@ -1183,7 +1183,7 @@ namespace jQueryDotNetLib.Controls
             CultureInfo ci = CultureInfo.CurrentCulture;
 
             if (Page.Request.UserLanguages != null && Page.Request.UserLanguages.Length > 0)
-                ci = CultureInfo.GetCultureInfo(Page.Request.UserLanguages[0]);
+                try { ci = CultureInfo.GetCultureInfo(Page.Request.UserLanguages[0]); } catch (CultureNotFoundException) { }
 
             string format = "MM/dd/yyyy";
 
@@ -1200,7 +1200,7 @@ namespace jQueryDotNetLib.Controls
             {
                 if (needSep)
                     sb.Append(",");
-                sb.Append("minDate: '" + MinDate.Date.ToString(format) + "'");
+                sb.Append("minDate: '" + MinDate.Date.ToString(format, CultureInfo.InvariantCulture) + "'");
                 needSep = true;
             }
 
@@ -1208,7 +1208,7 @@ namespace jQueryDotNetLib.Controls
             {
                 if (needSep)
                     sb.Append(",");
-                sb.Append("maxDate: '" + MaxDate.Date.ToString(format) + "'");
+                sb.Append("maxDate: '" + MaxDate.Date.ToString(format, CultureInfo.InvariantCulture) + "'");
                 needSep = true;
             }
 
@@ -1216,7 +1216,7 @@ namespace jQueryDotNetLib.Controls
             {
                 if (needSep)
                     sb.Append(",");
-                sb.Append("defaultDate: '" + DefaultDate.Date.ToString(format) + "'");
+                sb.Append("defaultDate: '" + DefaultDate.Date.ToString(format, CultureInfo.InvariantCulture) + "'");
                 needSep = true;
             }
 

@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Web;
 using System.Web.UI;
 using jQueryDotNetLib.Extenders;
 
@@ -94,8 +95,8 @@ namespace jQueryDotNetLib.Plugins.Extenders
 
         protected override void Render(HtmlTextWriter writer)
         {
-            AddParameter("content", "\"" + Content + "\"");
-            AddParameter("position", "\"" + Position + "\"");
+            AddParameter("content", "\"" + HttpUtility.JavaScriptStringEncode(Content) + "\"");
+            AddParameter("position", "\"" + HttpUtility.JavaScriptStringEncode(Position) + "\"");
 
             writer.Write("<style type=\"text/css\">");
             if (WrapperCSS == "")

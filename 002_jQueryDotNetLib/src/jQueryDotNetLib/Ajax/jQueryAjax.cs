@@ -1,6 +1,7 @@
 using System;
 using System.Web;
 using System.Web.SessionState;
+using System.Web.Services;
 using System.Reflection;
 
 namespace jQueryDotNetLib.Ajax
@@ -42,7 +43,7 @@ namespace jQueryDotNetLib.Ajax
 
             MethodInfo method = callerType.GetMethod(methodName);
 
-            if (method == null)
+            if (method == null || !method.IsDefined(typeof(WebMethodAttribute), false))
                 throw new NotImplementedException("Could not load method:" + methodName);
  
             object result = method.Invoke(null, new object[] { context });

@@ -1,3 +1,4 @@
+using System.Web;
 using System.Web.UI.WebControls;
 using System.Web.UI;
 using System.ComponentModel;
@@ -20,7 +21,7 @@ namespace jQueryDotNetLib.Controls
 
         protected override void Render(HtmlTextWriter writer)
         {
-            writer.Write(string.Format("<h3><a href=\"#\">{0}</a></h3><div>", Text));
+            writer.Write(string.Format("<h3><a href=\"#\">{0}</a></h3><div>", HttpUtility.HtmlEncode(Text)));
             base.Render(writer);
             writer.Write("</div>");
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Text;
+using System.Globalization;
 using System.Web.UI.WebControls;
 using System.Web.UI;
 using System.ComponentModel;
@@ -63,7 +64,7 @@ namespace jQueryDotNetLib.Controls
                 if (AddCommaAfterBind)
                     sb.Append(",");
            
-                sb.Append("value: " + Value);
+                sb.Append("value: " + Value.ToString(CultureInfo.InvariantCulture));
                 AddCommaAfterBind = true;
             }
 

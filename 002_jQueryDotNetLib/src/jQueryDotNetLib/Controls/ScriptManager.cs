@@ -79,7 +79,7 @@ namespace jQueryDotNetLib.Controls
             get 
             { 
                 if (this.ViewState["css"] == null)
-                    return string.Format("{0}/{1}/{2}", ConfigurationManager.AppSettings["jQuery.ThemeFolder"], ConfigurationManager.AppSettings["jQuery.Theme"], ThemeCSSFile);
+                    return ConfigurationManager.AppSettings["jQuery.ThemeFolder"] == null && ConfigurationManager.AppSettings["jQuery.Theme"] == null ? "" : string.Format("{0}/{1}/{2}", ConfigurationManager.AppSettings["jQuery.ThemeFolder"], ConfigurationManager.AppSettings["jQuery.Theme"], ThemeCSSFile);
 
                 return (string)this.ViewState["css"]; 
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Globalization;
 using System.Web.UI.WebControls;
 using System.Web.UI;
 using System.ComponentModel;
@@ -138,11 +139,11 @@ namespace jQueryDotNetLib.Controls
                 addComma = true;
             }
 
-            if (Value > 0)
+            if (Value != 0)
             {
                 if (addComma)
                     s.Append(",");
-                s.Append("value: " + Value);
+                s.Append("value: " + Value.ToString(CultureInfo.InvariantCulture));
                 addComma = true;
             }
 
@@ -166,7 +167,7 @@ namespace jQueryDotNetLib.Controls
             {
                 if (addComma)
                     s.Append(",");
-                s.Append("max: " + Max);
+                s.Append("max: " + Max.ToString(CultureInfo.InvariantCulture));
                 addComma = true;
             }
 
@@ -174,7 +175,7 @@ namespace jQueryDotNetLib.Controls
             {
                 if (addComma)
                     s.Append(",");
-                s.Append("min: " + Min);
+                s.Append("min: " + Min.ToString(CultureInfo.InvariantCulture));
                 addComma = true;
             }
 

@@ -103,7 +103,7 @@ namespace jQueryDotNetLib.Extenders
             writer.Write("<script language=\"javascript\">");
             writer.Write("jQuery(\"#" + triggerControl.ClientID + "\").bind('" + Event + "',");
             writer.Write("function() {");
-            writer.Write("jQuery." + CallMethod + "('jQueryAjax.ashx', {rnd:Math.random, type:'" + ServerType + "', method:'" + MethodName + "'}, " + Callback + ", '" + Type +"');");
+            writer.Write("jQuery." + CallMethod + "('jQueryAjax.ashx', {rnd:Math.random, type:'" + ServerType + "', method:'" + MethodName + "'}, " + (Callback != "" ? Callback : "null") + ", '" + Type +"');");
             
             writer.Write("});");
             writer.Write("</script>");

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Web.UI.WebControls;
 using System.ComponentModel;
 using System.Web.UI;
@@ -344,10 +345,10 @@ namespace jQueryDotNetLib.Extenders
             if (AppendTo != "")                       AddParameter("appendTo", "'" + AppendTo + "'");
             if(IFrameFix != "")
             {
-                if(IFrameFix == Boolean.TrueString || IFrameFix == Boolean.FalseString)     AddParameter("iframeFix", IFrameFix.ToLower());
+                if(IFrameFix.ToLower() == "true" || IFrameFix.ToLower() == "false")     AddParameter("iframeFix", IFrameFix.ToLower());
                 else                                                                        AddParameter("iframeFix", "'" + IFrameFix + "'");
             }
-            if (Opacity != 0.0f)                      AddParameter("opacity", "'" + Opacity + "'");
+            if (Opacity != 0.0f)                      AddParameter("opacity", "'" + Opacity.ToString(CultureInfo.InvariantCulture) + "'");
             if (RefreshPositions != false)            AddParameter("refreshPositions", "true");
             if (Revert != RevertOptions.no)
             {
@@ -358,10 +359,10 @@ namespace jQueryDotNetLib.Extenders
             if (RevertDuration != 500)                AddParameter("revertDuration", "'" + RevertDuration + "'");
             if (Scroll != false)                      AddParameter("scroll", "true");
             if (ScrollSensitivity != 20)              AddParameter("scrollSensitivity", "'" + ScrollSensitivity + "'");
-            if (ScrollSpeed != 20)                    AddParameter("scrollSpeed", "'" + ScrollSpeed + "'");
+            if (ScrollSpeed != 20)                    AddParameter("scrollSpeed", ScrollSpeed.ToString());
             if (Snap  != "")
             {
-                if(Snap == Boolean.TrueString || Snap  == Boolean.FalseString)      AddParameter("snap", Snap.ToString().ToLower());
+                if(Snap.ToLower() == "true" || Snap.ToLower() == "false")      AddParameter("snap", Snap.ToString().ToLower());
                 else                                                                AddParameter("snap", "'" + Snap + "'");
             }
             if (SnapMode != SnapModes.both)           AddParameter("snapMode", "'" + SnapMode.ToString() + "'");            

@@ -120,7 +120,7 @@ namespace jQueryDotNetLib.Extenders
                     speed = Speed;
 
 
-                script.Append("'" + EffectType.ToString() + "', {" + Options + "}, " + speed + ", " + Callback);
+                script.Append("'" + EffectType.ToString() + "', {" + Options + "}, " + speed + (Callback != "" ? ", " + Callback : ""));
                 script.Append(")});");
 
                 script.Append("</script>");

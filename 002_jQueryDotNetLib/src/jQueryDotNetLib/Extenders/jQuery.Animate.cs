@@ -128,12 +128,12 @@ namespace jQueryDotNetLib.Extenders
             {
                 sb.Append("<script type=\"text/javascript\">");
                 sb.Append("jQuery(\"#" + tc.ClientID + "\").bind('" + Event + "', function(e) {");
-                sb.Append("jQuery(\"#" + ac.ClientID + "\").toggle(");
-                sb.Append("function(){");
-                sb.Append("jQuery(this).animate({" + From + "}, " + FromSpeed + ");},");
-                sb.Append("function(){");
-                sb.Append("jQuery(this).animate({" + To + "}, " + ToSpeed + ");}");
-                sb.Append(")});");
+                sb.Append("var to = jQuery(this).data('" + ClientID + "'); jQuery(this).data('" + ClientID + "', !to);");
+                sb.Append("if (!to) ");
+                sb.Append("jQuery(\"#" + ac.ClientID + "\").animate({" + From + "}, " + FromSpeed + ");");
+                sb.Append("else ");
+                sb.Append("jQuery(\"#" + ac.ClientID + "\").animate({" + To + "}, " + ToSpeed + ");");
+                sb.Append("});");
                 sb.Append("</script>");
                 writer.Write(sb.ToString());
             }

@@ -433,7 +433,7 @@ namespace jQueryDotNetLib.Extenders
             if (OnClientBeforeClose != "") AddBinding("dialogbeforeclose", OnClientBeforeClose);
             if (Width != 300) AddParameter("width", Width.ToString());
             if (ZIndex != 1000) AddParameter("zIndex", ZIndex.ToString());
-            if (Title != "") AddParameter("title", "'" + Title + "'");
+            if (Title != "") AddParameter("title", "'" + HttpUtility.JavaScriptStringEncode(Title) + "'");
             if (Show != "") AddParameter("show", "'" + Show.ToLower() + "'");
             if (Position != "")
             {
@@ -503,7 +503,7 @@ namespace jQueryDotNetLib.Extenders
             }
             if (Hide != "") AddParameter("hide", "'" + Hide + "'");
             if (DialogClass != "") AddParameter("dialogClass", "'" + DialogClass + "'");
-            if (Buttons != "") AddParameter("buttons", "{'" + Buttons + "}");
+            if (Buttons != "") AddParameter("buttons", "{" + Buttons + "}");
             if (BgiFrame != false) AddParameter("bgiframe", "true");
             if (Stack != true) AddParameter("stack", "false");
             if (Resizable != true) AddParameter("resizable", "false");

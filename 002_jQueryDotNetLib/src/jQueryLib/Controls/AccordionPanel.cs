@@ -1,4 +1,5 @@
 using System;
+using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
@@ -27,7 +28,7 @@ namespace jQueryDotNetLib.Controls
 
         protected override void Render(HtmlTextWriter writer)
         {
-            writer.Write(String.Format("<h3><a href=\"#\">{0}</a></h3><div>", Text));
+            writer.Write(String.Format("<h3><a href=\"#\">{0}</a></h3><div>", HttpUtility.HtmlEncode(Text)));
             base.Render(writer);
             writer.Write("</div>");
         }
