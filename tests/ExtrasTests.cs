@@ -26,5 +26,11 @@ namespace jQueryDotNet.Tests
             Assert.True(link.Success);
             Assert.Contains(".jqZoomWindow", AspNetHost.Pages.Get(link.Groups[1].Value));
         }
+
+        [Fact]
+        public void jQZoomWritesTheOpacityWithAPointWhateverTheCulture()
+        {
+            Assert.Contains("ctl.jqzoom({imageOpacity: 0.5} );", AspNetHost.Pages.Get("Culture.aspx"));
+        }
     }
 }

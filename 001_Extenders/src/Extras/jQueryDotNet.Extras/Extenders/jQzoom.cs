@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Web;
 using System.Web.UI;
 using System.Collections.Generic;
@@ -376,7 +377,7 @@ namespace jQueryDotNetLib.Extras.Extenders
             if (FadeOutSpeed != jQZoomSpeedOptions.notset)
                 AddParameter("fadeoutSpeed", "'" + FadeOutSpeed.ToString() + "'");
             if (ImageOpacity != (float).2)
-                AddParameter("imageOpacity", ImageOpacity.ToString());
+                AddParameter("imageOpacity", ImageOpacity.ToString(CultureInfo.InvariantCulture));
             if (!ShowPreload)
                 AddParameter("showPreload", "false");
             if (PreloadText != "")
