@@ -16,7 +16,7 @@ stop() {
 
 if [ "${1:-}" = stop ]; then stop; exit 0; fi
 
-(cd .. && npm ci && dotnet build 001_Extenders/src/Extras/jQueryDotNet.Extras/jQueryDotNet.Extras.csproj -o "$site/bin")
+(cd .. && npm ci && dotnet build src/jQueryDotNet.Extras/jQueryDotNet.Extras.csproj -o "$site/bin")
 
 modules=../node_modules
 mkdir -p js css/ui-lightness "$state/temp"
