@@ -362,7 +362,7 @@ namespace jQueryDotNetLib.Extenders
             if (ScrollSpeed != 20)                    AddParameter("scrollSpeed", ScrollSpeed.ToString());
             if (Snap  != "")
             {
-                if(Snap.ToLower() == "true" || Snap.ToLower() == "false")      AddParameter("snap", Snap.ToString().ToLower());
+                if(Snap.ToLower() == "true" || Snap.ToLower() == "false")      AddParameter("snap", Snap.ToLower());
                 else                                                                AddParameter("snap", "'" + Snap + "'");
             }
             if (SnapMode != SnapModes.both)           AddParameter("snapMode", "'" + SnapMode.ToString() + "'");            

@@ -115,8 +115,7 @@ namespace jQueryDotNetLib.Extenders
                 script.Append("jQuery(\"#" + triggerControl.ClientID + "\").bind('" + Event + "', function(e) {jQuery(\"#" + targetControl.ClientID + "\")." + (Toggle ? "toggle" : "effect") + "(");
 
                 string speed = "'" + Speed + "'";
-                int tmp = 0;
-                if (int.TryParse(Speed, out tmp))
+                if (int.TryParse(Speed, out _))
                     speed = Speed;
 
 

@@ -418,7 +418,6 @@ namespace jQueryDotNetLib.Extenders
                 (this.Page.Master != null) ? Page.Master.Controls : null,
                 this.CloseTriggerControl);
 
-            Int32 tmp = default(Int32);
             #region bindings
 
             if (OnClientClose != "") AddBinding("dialogclose", OnClientClose);
@@ -437,7 +436,7 @@ namespace jQueryDotNetLib.Extenders
             if (Show != "") AddParameter("show", "'" + Show.ToLower() + "'");
             if (Position != "")
             {
-                if (Int32.TryParse(Position, out tmp))
+                if (Int32.TryParse(Position, out _))
                 {
                     AddParameter("position", Position);
                 }
@@ -448,7 +447,7 @@ namespace jQueryDotNetLib.Extenders
             }
             if (MinHeight != "")
             {
-                if (Int32.TryParse(MinHeight, out tmp))
+                if (Int32.TryParse(MinHeight, out _))
                 {
                     AddParameter("minHeight", MinHeight);
                 }
@@ -459,7 +458,7 @@ namespace jQueryDotNetLib.Extenders
             }
             if (MinWidth != "")
             {
-                if (Int32.TryParse(MinWidth, out tmp))
+                if (Int32.TryParse(MinWidth, out _))
                 {
                     AddParameter("minWidth", MinWidth);
                 }
@@ -470,7 +469,7 @@ namespace jQueryDotNetLib.Extenders
             }
             if (MaxHeight != "")
             {
-                if (Int32.TryParse(MaxHeight, out tmp))
+                if (Int32.TryParse(MaxHeight, out _))
                 {
                     AddParameter("maxHeight", MaxHeight);
                 }
@@ -481,7 +480,7 @@ namespace jQueryDotNetLib.Extenders
             }
             if (MaxWidth != "")
             {
-                if (Int32.TryParse(MaxWidth, out tmp))
+                if (Int32.TryParse(MaxWidth, out _))
                 {
                     AddParameter("maxWidth", MaxWidth);
                 }
@@ -492,7 +491,7 @@ namespace jQueryDotNetLib.Extenders
             }
             if (Height != "")
             {
-                if (Int32.TryParse(Height, out tmp))
+                if (Int32.TryParse(Height, out _))
                 {
                     AddParameter("height", Height);
                 }
@@ -538,7 +537,7 @@ namespace jQueryDotNetLib.Extenders
         {
             foreach (Control x in list)
             {
-                if (x as IPostBackEventHandler != null)
+                if (x is IPostBackEventHandler)
                 {
                     writer.Write("jQuery('#" + x.ClientID + "').bind('click', function(){" + this.Page.ClientScript.GetPostBackEventReference(x, null) + "} );");
                 }
