@@ -5,13 +5,13 @@ using System.Web.UI.WebControls;
 
 namespace jQueryDotNetLib.Controls
 {
-    [global::System.Web.UI.ToolboxData("<{0}:jQueryPanel runat=server></{0}:jQueryPanel>")]
-    public  class jQueryPanel : global::System.Web.UI.WebControls.Panel
+    [ToolboxData("<{0}:jQueryPanel runat=server></{0}:jQueryPanel>")]
+    public  class jQueryPanel : Panel
     {
-        [global::System.ComponentModel.Category("Appearance")]
-        [global::System.ComponentModel.Bindable(true)]
-        [global::System.ComponentModel.DefaultValue("")]
-        [global::System.ComponentModel.Localizable(true)]
+        [Category("Appearance")]
+        [Bindable(true)]
+        [DefaultValue("")]
+        [Localizable(true)]
         public string Text
         {
             get
@@ -27,10 +27,10 @@ namespace jQueryDotNetLib.Controls
             }
         }
 
-        [global::System.ComponentModel.DefaultValue("")]
-        [global::System.ComponentModel.Category("Appearance")]
-        [global::System.ComponentModel.Bindable(true)]
-        [global::System.ComponentModel.Localizable(true)]
+        [DefaultValue("")]
+        [Category("Appearance")]
+        [Bindable(true)]
+        [Localizable(true)]
         public bool Accordian
         {
             get
@@ -45,10 +45,10 @@ namespace jQueryDotNetLib.Controls
             }
         }
 
-        [ global::System.ComponentModel.Localizable(true)]
-        [global::System.ComponentModel.Category("Appearance")]
-        [global::System.ComponentModel.Bindable(true)]
-        [global::System.ComponentModel.DefaultValue("")]
+        [Localizable(true)]
+        [Category("Appearance")]
+        [Bindable(true)]
+        [DefaultValue("")]
        public bool Tabs
         {
             get
@@ -66,17 +66,17 @@ namespace jQueryDotNetLib.Controls
             if (Tabs)
             {
                 writer.Write("<div id=" + this.ClientID + "><ul>");
-                foreach(global::System.Web.UI.Control t in this.Controls)
+                foreach(Control t in this.Controls)
                 {
-                  if(t  as Tab != null)
+                  if(t is Tab)
                    {       
                        t.RenderControl(writer);
                     }
                 }
                 writer.Write("</ul>");
-                foreach (global::System.Web.UI.Control t in this.Controls)
+                foreach (Control t in this.Controls)
                 {
-                    if (t as Tab == null)
+                    if (!(t is Tab))
                     {   
                     t.RenderControl(writer);
                     }
