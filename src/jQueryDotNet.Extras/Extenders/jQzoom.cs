@@ -118,7 +118,7 @@ namespace jQueryDotNetLib.Extras.Extenders
         {
             get
             {
-                if (ViewState["ImageOpacity"] == null) return (float).2;
+                if (ViewState["ImageOpacity"] == null) return 0.2f;
                 return (float)ViewState["ImageOpacity"];
             }
             set
@@ -376,7 +376,7 @@ namespace jQueryDotNetLib.Extras.Extenders
                 AddParameter("fadeinSpeed", "'" + FadeInSpeed.ToString() + "'");
             if (FadeOutSpeed != jQZoomSpeedOptions.notset)
                 AddParameter("fadeoutSpeed", "'" + FadeOutSpeed.ToString() + "'");
-            if (ImageOpacity != (float).2)
+            if (ImageOpacity != 0.2f)
                 AddParameter("imageOpacity", ImageOpacity.ToString(CultureInfo.InvariantCulture));
             if (!ShowPreload)
                 AddParameter("showPreload", "false");

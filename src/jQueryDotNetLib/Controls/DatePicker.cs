@@ -1180,11 +1180,6 @@ namespace jQueryDotNetLib.Controls
                 needSep = true;
             }
 
-            CultureInfo ci = CultureInfo.CurrentCulture;
-
-            if (Page.Request.UserLanguages != null && Page.Request.UserLanguages.Length > 0)
-                try { ci = CultureInfo.GetCultureInfo(Page.Request.UserLanguages[0]); } catch (CultureNotFoundException) { }
-
             string format = "MM/dd/yyyy";
 
             if (DateFormat != "")
